@@ -1,0 +1,14 @@
+namespace InventoryServiceFinal.App_Data
+{
+    using System;
+
+    public partial class tbl_Promostandard
+    {
+        public int ID { get; set; }
+        public Nullable<int> YEAR { get; set; }
+        public string DatabaseName { get; set; }
+        public string ServerName { get; set; }
+        public Nullable<byte> isdefault { get; set; }
+        public string facility { get; set; }
+    }
+}

@@ -1,0 +1,260 @@
+using InventoryServiceFinal.App_Data;
+using PromoStandards.InventoryService.Contract.v1;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+
+namespace InventoryServiceFinal
+{
+    public class MelrerenInventoryService : PromoStandards.InventoryService.Contract.v1.InventoryService
+    {
+        static PromoStandardEntities db = new PromoStandardEntities();
+
+        #region "Get Filter Values"       
+        public getFilterValuesResponse getFilterValues(getFilterValuesRequest1 request)
+        {
+            GetFilterValuesReply reply1 = new GetFilterValuesReply();
+            List<tbl_Customer> customer = null;
+            string status = "Success";
+            string[] sizes = null;
+
+            string param = "wsVersion: " + request.GetFilterValuesRequest.wsVersion + " |   email: " + request.GetFilterValuesRequest.id + " |  productid: " + request.GetFilterValuesRequest.productID + " |   productidType: " + request.GetFilterValuesRequest.productIDtype;
+
+            try
+            {
+                if (request.GetFilterValuesRequest.wsVersion != "1.2.1")
+                {
+                    reply1.errorMessage = "115: WsVersion not found.";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+
+                if (request.GetFilterValuesRequest.id == null)
+                {
+                    reply1.errorMessage = "110: Authentication Credentials Required";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+
+                customer = db.tbl_Customer.Where(c => c.Email == request.GetFilterValuesRequest.id).ToList();
+                if (customer.Count == 0)
+                {
+                    reply1.errorMessage = "ID " + request.GetFilterValuesRequest.id + " not found.";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+
+                if (customer[0].Password != request.GetFilterValuesRequest.password)
+                {
+                    reply1.errorMessage = "Authentication Credentials failed";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+
+                if ((request.GetFilterValuesRequest.productID == null) || (request.GetFilterValuesRequest.wsVersion == null))
+                {
+                    reply1.errorMessage = "120: The following field(s) are required : wsVersion, id, productId";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+
+                sizes = db.tbl_Inventory.Where(t => t.ProductCode == request.GetFilterValuesRequest.productID).Select(t => t.PartId).ToArray();
+                if (sizes.Length == 0)
+                {
+                    reply1.errorMessage = "Product ID not found.";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+                Array.Sort(sizes);
+                reply1.productID = request.GetFilterValuesRequest.productID.ToUpper();
+                reply1.FilterSizeArray = sizes;
+            }
+            catch (Exception ex)
+            {
+                reply1.errorMessage = "999: General Error - Contact the System Service Provider";
+                status = reply1.errorMessage;
+                SendErrors(ex, param);
+            }
+
+        returns:
+
+            InsertLogs("Inventory - FilterValues", status, param, request.GetFilterValuesRequest.id);
+            var wrapper = new getFilterValuesResponse(reply1);
+
+            return wrapper;
+        }
+        #endregion
+
+        #region "Get Inventory Levels"
+        public getInventoryLevelsResponse getInventoryLevels(getInventoryLevelsRequest request)
+        {
+            Reply reply1 = new Reply();
+            getInventoryLevelsResponse wrapper;
+            List<ReplyProductVariationInventory> replaysproducts = new List<ReplyProductVariationInventory>();
+            List<tbl_Customer> customer = null;
+            string status = "Success";
+
+            string param = "wsVersion: " + request.Request.wsVersion + " |   email: " + request.Request.id + " |  productid: " + request.Request.productID + " |   productidType: " + request.Request.productIDtype;
+
+            try
+            {
+                if (request.Request.wsVersion != "1.2.1")
+                {
+                    reply1.errorMessage = "115: WsVersion not found.";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+
+                if (request.Request.id == null)
+                {
+                    reply1.errorMessage = "110: Authentication Credentials Required";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+
+                customer = db.tbl_Customer.Where(c => c.Email == request.Request.id).ToList();
+                if (customer.Count == 0)
+                {
+                    reply1.errorMessage = "ID " + request.Request.id + " not found.";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+
+                if (customer[0].Password != request.Request.password)
+                {
+                    reply1.errorMessage = "Authentication Credentials failed";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+
+                if ((request.Request.productID == null) || (request.Request.wsVersion == null))
+                {
+                    reply1.errorMessage = "120: The following field(s) are required : wsVersion, id, productId";
+                    status = reply1.errorMessage;
+                    goto returns;
+                }
+
+                List<tbl_Inventory> Inventories = db.tbl_Inventory.Where(t => t.ProductCode.Contains(request.Request.productID)).ToList();
+                if (Inventories.Count > 0)
+                {
+                    foreach (var Inventory in Inventories)
+                    {
+                        replaysproducts.Add(new ReplyProductVariationInventory()
+                        {
+                            partID = Inventory.PartId.ToUpper(),
+                            partDescription = Inventory.PartDescription.Length < 20 ? Inventory.PartDescription : Inventory.PartDescription.Substring(0, 20) + "...",
+                            partBrand = Inventory.PartBrand,
+                            quantityAvailable = Inventory.QuantityAvailable.ToString(),
+                            attributeSize = Inventory.AttributeSize,
+                            priceVariance = Inventory.Price
+                        });
+                    }
+                }
+                else
+                {
+                    replaysproducts.Add(new ReplyProductVariationInventory()
+                    {
+                        partID = request.Request.productID.ToUpper(),
+                        partDescription = "-",
+                        partBrand = "-",
+                        quantityAvailable = "-",
+                        attributeSize = "-",
+                        priceVariance = "-"
+                    });
+                }
+                reply1.productID = request.Request.productID.ToUpper();
+                reply1.ProductVariationInventoryArray = replaysproducts.ToArray();
+            }
+            catch (Exception ex)
+            {
+                reply1.errorMessage = "999: General Error - Contact the System Service Provider";
+                status = reply1.errorMessage;
+                SendErrors(ex, param);
+            }
+
+        returns:
+            wrapper = new getInventoryLevelsResponse(reply1);
+            InsertLogs("Inventory", status, param, request.Request.id);
+            return wrapper;
+        }
+        #endregion
+
+        protected string GetIPAddress()
+        {
+            HttpContext context = System.Web.HttpContext.Current;
+            string ipAddress = context.Request.ServerVariables["HTTP_X_FORWARDED_FOR"];
+
+            if (!string.IsNullOrEmpty(ipAddress))
+            {
+                string[] addresses = ipAddress.Split(',');
+                if (addresses.Length != 0)
+                {
+                    return addresses[0];
+                }
+            }
+
+            return context.Request.ServerVariables["REMOTE_ADDR"];
+        }
+
+        public void SendErrors(Exception ex, string param)
+        {
+            string body = "";
+
+            // Instantiate a new instance of MailMessage
+            System.Net.Mail.MailMessage mMailMessage = new System.Net.Mail.MailMessage();
+
+            // Set the sender address of the mail message
+            mMailMessage.From = new System.Net.Mail.MailAddress("errors@mailhost.example", "WebApi Master");
+            // Set the recepient address of the mail message
+            mMailMessage.To.Add("errors@mailhost.example");
+            mMailMessage.CC.Add("support@mailhost.example");
+            // Set the subject of the mail message
+            mMailMessage.Subject = "Web Api Error Report";
+            mMailMessage.IsBodyHtml = true;
+
+            body += "<div style='font-size:11px'>";
+            body += "<div>Time: " + DateTime.Now.ToString() + "</div> <br/>";
+            body += "<div><p>API: Inventory</p></div>";
+            body += "<div><p>Parameters: " + param + "</p></div> <br/>";
+            body += "<div><p>Message: " + ex.Message + "</p><p>Source: " + ex.Source + "</p><p>TargetSite: " + ex.TargetSite + "</p></div> <br/>";
+            body += "<div><p>Stack Trace: " + ex.StackTrace + "</p></div> <br/>";
+            body += "<div><p>Inner Exception: " + ex.InnerException + "</p></div> <br/>";
+            body += "</div>";
+
+            // Set the body of the mail message
+            mMailMessage.Body = body;
+
+            // Instantiate a new instance of SmtpClient
+            System.Net.Mail.SmtpClient mSmtpClient = new System.Net.Mail.SmtpClient();
+            mSmtpClient.Host = "smtp.emailsrvr.com";
+            mSmtpClient.Port = 587;
+            mSmtpClient.Credentials = new System.Net.NetworkCredential("<smtp-username>", "<smtp-password>");
+            mSmtpClient.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+
+            // Send the mail message
+            mSmtpClient.Send(mMailMessage);
+        }
+
+        public void InsertLogs(string webservice, string logs, string param, string email)
+        {
+            var myLogs = db.Set<tbl_zLogs>();
+
+            myLogs.Add(new tbl_zLogs()
+            {
+                Web_Service = webservice,
+                Logs = logs,
+                Parameters = param,
+                CustomerEmail = email,
+                IP_Source = GetIPAddress(),
+                Date_Created = DateTime.Now
+            });
+            db.SaveChanges();
+        }
+        #region "Public Code"
+        public MelrerenInventoryService()
+        {
+        }
+        #endregion
+    }
+}
