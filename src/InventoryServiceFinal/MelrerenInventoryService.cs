@@ -227,7 +227,7 @@ namespace InventoryServiceFinal
 
             // Instantiate a new instance of SmtpClient
             System.Net.Mail.SmtpClient mSmtpClient = new System.Net.Mail.SmtpClient();
-            mSmtpClient.Host = "smtp.emailsrvr.com";
+            mSmtpClient.Host = System.Configuration.ConfigurationManager.AppSettings["SmtpHost"];
             mSmtpClient.Port = 587;
             mSmtpClient.Credentials = new System.Net.NetworkCredential("<smtp-username>", "<smtp-password>");
             mSmtpClient.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;

@@ -201,6 +201,7 @@ namespace PromoStandards.InventoryService.Contract.v1
 
         /// <remarks/>
         [MessageBodyMemberAttribute(Namespace = "http://www.promostandards.org/WSDL/InventoryService/1.0.0/", Order = 0)]
+        [XmlElementAttribute(Namespace = "http://www.promostandards.org/WSDL/InventoryService/1.0.0/")]
         public GetFilterValuesRequest GetFilterValuesRequest;
 
         /// <remarks/>
@@ -224,6 +225,7 @@ namespace PromoStandards.InventoryService.Contract.v1
 
         /// <remarks/>
         [MessageBodyMemberAttribute(Namespace = "http://www.promostandards.org/WSDL/InventoryService/1.0.0/", Order = 0)]
+        [XmlElementAttribute(Namespace = "http://www.promostandards.org/WSDL/InventoryService/1.0.0/")]
         public GetFilterValuesReply GetFilterValuesReply;
 
         /// <remarks/>

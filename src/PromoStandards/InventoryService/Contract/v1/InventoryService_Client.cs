@@ -170,6 +170,7 @@ namespace PromoStandards.InventoryService.Contract.v1
     {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.promostandards.org/WSDL/InventoryService/1.0.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.promostandards.org/WSDL/InventoryService/1.0.0/")]
         public PromoStandards.InventoryService.Contract.v1.Request Request;
         
         public getInventoryLevelsRequest()
@@ -189,6 +190,7 @@ namespace PromoStandards.InventoryService.Contract.v1
     {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.promostandards.org/WSDL/InventoryService/1.0.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.promostandards.org/WSDL/InventoryService/1.0.0/")]
         public PromoStandards.InventoryService.Contract.v1.Reply Reply;
         
         public getInventoryLevelsResponse()
