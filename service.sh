@@ -10,7 +10,7 @@ run=$PWD/.run
 url=http://127.0.0.1:8080/InventoryService.svc
 
 stop() {
-    for name in nginx fastcgi smtp; do
+    for name in nginx fastcgi smtp postgres; do
         [ -f "$run/$name.pid" ] && kill "$(cat "$run/$name.pid")" 2>/dev/null || true
         rm -f "$run/$name.pid"
     done
@@ -24,7 +24,10 @@ start() {
     stop
     mkdir -p "$run"
     dotnet build src/InventoryServiceFinal -nologo -v q
-    pg_ctlcluster 15 main status >/dev/null || pg_ctlcluster 15 main start
+    if ! pg_ctlcluster 15 main status >/dev/null; then
+        pg_ctlcluster 15 main start
+        head -1 /var/lib/postgresql/15/main/postmaster.pid > "$run/postgres.pid"
+    fi
     [ -n "$(psql_admin "SELECT 1 FROM pg_roles WHERE rolname = 'promostandard'")" ] ||
         psql_admin "CREATE ROLE promostandard LOGIN PASSWORD 'promostandard'"
     if [ -z "$(psql_admin "SELECT 1 FROM pg_database WHERE datname = 'promostandard'")" ]; then

@@ -2,6 +2,9 @@
 // when <serviceHostingEnvironment aspNetCompatibilityEnabled="true"/>; Mono's WCF runs the operation on
 // another thread, where it is null. This behavior, switched on in Web.config, sets it there to the
 // request's HttpContext that Mono keeps under OperationContext.Current.RequestContext, and clears it after.
+// IIS also runs these operations with no ambient transaction, while Mono's TransactionChannelListener leaves
+// one open on the thread that opened the host: database connections would enlist in it and never commit,
+// so the behavior takes it away for the call and puts it back after.
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -11,6 +14,7 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
+using System.Transactions;
 using System.Web;
 
 namespace Stubs
@@ -43,12 +47,15 @@ namespace Stubs
         {
             if (HttpContext.Current == null && OperationContext.Current != null)
                 HttpContext.Current = FindHttpContext(OperationContext.Current.RequestContext);
-            return null;
+            var ambient = Transaction.Current;
+            Transaction.Current = null;
+            return ambient;
         }
 
         public void AfterInvoke(object correlationState)
         {
             HttpContext.Current = null;
+            Transaction.Current = (Transaction)correlationState;
         }
 
         static HttpContext FindHttpContext(object requestContext)

@@ -144,6 +144,8 @@ namespace Stubs
                 case DbExpressionKind.Constant:
                     var constant = (DbConstantExpression)e;
                     return "@" + AddParameter("c" + command.Parameters.Count, constant.ResultType, constant.Value);
+                case DbExpressionKind.Null:
+                    return "NULL";
                 case DbExpressionKind.Equals:
                     return Binary(e, " = ");
                 case DbExpressionKind.NotEquals:
