@@ -38,7 +38,7 @@ start() {
     # the mail server's stand-in; the error report's stack trace lines are longer than SMTP's 1000
     /usr/bin/python3 -c 'import sys, aiosmtpd.main, aiosmtpd.smtp
 aiosmtpd.smtp.SMTP.line_length_limit = 1 << 20
-aiosmtpd.main.main(sys.argv[1:])' -n -l 127.0.0.1:587 -c aiosmtpd.handlers.Mailbox "$run/maildir" &
+aiosmtpd.main.main(sys.argv[1:])' -n -l 127.0.0.1:587 -c aiosmtpd.handlers.Mailbox "$run/maildir" > "$run/smtp.log" 2>&1 &
     echo $! > "$run/smtp.pid"
     fastcgi-mono-server4 --socket=tcp:127.0.0.1:9000 --applications=/:"$PWD/src/InventoryServiceFinal" > "$run/fastcgi.log" 2>&1 &
     echo $! > "$run/fastcgi.pid"
