@@ -144,7 +144,7 @@ namespace InventoryService.Tests
         static object[] Log(string productId)
         {
             using (var reader = Command("SELECT \"Web_Service\", \"Logs\", \"CustomerEmail\", \"IP_Source\", \"Date_Created\" FROM \"tbl_zLogs\" WHERE \"Parameters\" = @p0",
-                Parameters("1.2.1", Email, productId)).ExecuteReader())
+                Parameters("1.2.1", Email, productId)).ExecuteReader(System.Data.CommandBehavior.CloseConnection))
             {
                 Assert.True(reader.Read(), "no log row for " + productId);
                 var row = new object[reader.FieldCount];
@@ -162,12 +162,16 @@ namespace InventoryService.Tests
 
         static void Execute(string sql, params object[] values)
         {
-            Command(sql, values).ExecuteNonQuery();
+            using (var command = Command(sql, values))
+            using (command.Connection)
+                command.ExecuteNonQuery();
         }
 
         static object Scalar(string sql, params object[] values)
         {
-            return Command(sql, values).ExecuteScalar();
+            using (var command = Command(sql, values))
+            using (command.Connection)
+                return command.ExecuteScalar();
         }
 
         static NpgsqlCommand Command(string sql, params object[] values)
