@@ -7,9 +7,10 @@ using System.Web;
 
 namespace InventoryServiceFinal
 {
+    [System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.PerCall)]
     public class MelrerenInventoryService : PromoStandards.InventoryService.Contract.v1.InventoryService
     {
-        static PromoStandardEntities db = new PromoStandardEntities();
+        PromoStandardEntities db = new PromoStandardEntities();
 
         #region "Get Filter Values"       
         public getFilterValuesResponse getFilterValues(getFilterValuesRequest1 request)
@@ -143,7 +144,7 @@ namespace InventoryServiceFinal
                         replaysproducts.Add(new ReplyProductVariationInventory()
                         {
                             partID = Inventory.PartId.ToUpper(),
-                            partDescription = Inventory.PartDescription.Length < 20 ? Inventory.PartDescription : Inventory.PartDescription.Substring(0, 20) + "...",
+                            partDescription = Inventory.PartDescription == null || Inventory.PartDescription.Length < 20 ? Inventory.PartDescription : Inventory.PartDescription.Substring(0, 20) + "...",
                             partBrand = Inventory.PartBrand,
                             quantityAvailable = Inventory.QuantityAvailable.ToString(),
                             attributeSize = Inventory.AttributeSize,
@@ -229,11 +230,21 @@ namespace InventoryServiceFinal
             System.Net.Mail.SmtpClient mSmtpClient = new System.Net.Mail.SmtpClient();
             mSmtpClient.Host = System.Configuration.ConfigurationManager.AppSettings["SmtpHost"];
             mSmtpClient.Port = 587;
-            mSmtpClient.Credentials = new System.Net.NetworkCredential("<smtp-username>", "<smtp-password>");
+            mSmtpClient.Credentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SmtpUserName"], System.Configuration.ConfigurationManager.AppSettings["SmtpPassword"]);
             mSmtpClient.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
 
-            // Send the mail message
-            mSmtpClient.Send(mMailMessage);
+            // Send the mail message; a mail server that can't be reached leaves the caller's reply and log as they are
+            using (mMailMessage)
+            using (mSmtpClient)
+            {
+                try
+                {
+                    mSmtpClient.Send(mMailMessage);
+                }
+                catch (System.Net.Mail.SmtpException)
+                {
+                }
+            }
         }
 
         public void InsertLogs(string webservice, string logs, string param, string email)

@@ -59,6 +59,10 @@ namespace InventoryService.Tests
             Assert.Equal("9.99", (string)tee.Element(Ns + "priceVariance"));
             Assert.Equal("Long sleeve", (string)lines.Single(l => l != tee).Element(Ns + "partDescription"));
 
+            // A later call answers from the database as it is then, not from rows an earlier call read.
+            Execute("UPDATE \"tbl_Inventory\" SET \"QuantityAvailable\" = 13 WHERE \"PartId\" = @p0", Run + "pc61-m");
+            Assert.Contains("13", Call("getInventoryLevels", Email, "secret", Run + "PC61").Descendants(Ns + "quantityAvailable").Select(e => (string)e));
+
             var none = Call("getInventoryLevels", Email, "secret", Run + "none").Element(Ns + "ProductVariationInventoryArray").Elements().Single();
             Assert.Equal(new[] { (Run + "none").ToUpper(), "-", "-", "-", "-", "-" }, none.Elements().Select(e => (string)e));
         }
@@ -104,7 +108,8 @@ namespace InventoryService.Tests
         [Fact]
         public void UnexpectedFailure_Answers999AndMailsAReport()
         {
-            AddInventory(Run + "broken", "M", Run + "broken-m", null, 1);
+            AddInventory(Run + "broken", "M", Run + "broken-m", "Tee", 1);
+            Execute("UPDATE \"tbl_Inventory\" SET \"QuantityAvailable\" = 1e40 WHERE \"PartId\" = @p0", Run + "broken-m");
 
             var reply = Call("getInventoryLevels", Email, "secret", Run + "broken");
 
