@@ -15,7 +15,7 @@ namespace InventoryServiceFinal
         #region "Get Filter Values"       
         public getFilterValuesResponse getFilterValues(getFilterValuesRequest1 request)
         {
-            GetFilterValuesReply reply1 = new GetFilterValuesReply();
+            GetFilterValuesReply reply = new GetFilterValuesReply();
             List<tbl_Customer> customer = null;
             string status = "Success";
             string[] sizes = null;
@@ -26,73 +26,70 @@ namespace InventoryServiceFinal
             {
                 if (request.GetFilterValuesRequest.wsVersion != "1.2.1")
                 {
-                    reply1.errorMessage = "115: WsVersion not found.";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "115: WsVersion not found.";
+                    status = reply.errorMessage;
                     goto returns;
                 }
 
                 if (request.GetFilterValuesRequest.id == null)
                 {
-                    reply1.errorMessage = "110: Authentication Credentials Required";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "110: Authentication Credentials Required";
+                    status = reply.errorMessage;
                     goto returns;
                 }
 
                 customer = db.tbl_Customer.Where(c => c.Email == request.GetFilterValuesRequest.id).ToList();
                 if (customer.Count == 0)
                 {
-                    reply1.errorMessage = "ID " + request.GetFilterValuesRequest.id + " not found.";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "ID " + request.GetFilterValuesRequest.id + " not found.";
+                    status = reply.errorMessage;
                     goto returns;
                 }
 
                 if (customer[0].Password != request.GetFilterValuesRequest.password)
                 {
-                    reply1.errorMessage = "Authentication Credentials failed";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "Authentication Credentials failed";
+                    status = reply.errorMessage;
                     goto returns;
                 }
 
                 if ((request.GetFilterValuesRequest.productID == null) || (request.GetFilterValuesRequest.wsVersion == null))
                 {
-                    reply1.errorMessage = "120: The following field(s) are required : wsVersion, id, productId";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "120: The following field(s) are required : wsVersion, id, productId";
+                    status = reply.errorMessage;
                     goto returns;
                 }
 
                 sizes = db.tbl_Inventory.Where(t => t.ProductCode == request.GetFilterValuesRequest.productID).Select(t => t.PartId).ToArray();
                 if (sizes.Length == 0)
                 {
-                    reply1.errorMessage = "Product ID not found.";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "Product ID not found.";
+                    status = reply.errorMessage;
                     goto returns;
                 }
                 Array.Sort(sizes);
-                reply1.productID = request.GetFilterValuesRequest.productID.ToUpper();
-                reply1.FilterSizeArray = sizes;
+                reply.productID = request.GetFilterValuesRequest.productID.ToUpper();
+                reply.FilterSizeArray = sizes;
             }
             catch (Exception ex)
             {
-                reply1.errorMessage = "999: General Error - Contact the System Service Provider";
-                status = reply1.errorMessage;
+                reply.errorMessage = "999: General Error - Contact the System Service Provider";
+                status = reply.errorMessage;
                 SendErrors(ex, param);
             }
 
         returns:
 
             InsertLogs("Inventory - FilterValues", status, param, request.GetFilterValuesRequest.id);
-            var wrapper = new getFilterValuesResponse(reply1);
-
-            return wrapper;
+            return new getFilterValuesResponse(reply);
         }
         #endregion
 
         #region "Get Inventory Levels"
         public getInventoryLevelsResponse getInventoryLevels(getInventoryLevelsRequest request)
         {
-            Reply reply1 = new Reply();
-            getInventoryLevelsResponse wrapper;
-            List<ReplyProductVariationInventory> replaysproducts = new List<ReplyProductVariationInventory>();
+            Reply reply = new Reply();
+            List<ReplyProductVariationInventory> productVariations = new List<ReplyProductVariationInventory>();
             List<tbl_Customer> customer = null;
             string status = "Success";
 
@@ -102,37 +99,37 @@ namespace InventoryServiceFinal
             {
                 if (request.Request.wsVersion != "1.2.1")
                 {
-                    reply1.errorMessage = "115: WsVersion not found.";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "115: WsVersion not found.";
+                    status = reply.errorMessage;
                     goto returns;
                 }
 
                 if (request.Request.id == null)
                 {
-                    reply1.errorMessage = "110: Authentication Credentials Required";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "110: Authentication Credentials Required";
+                    status = reply.errorMessage;
                     goto returns;
                 }
 
                 customer = db.tbl_Customer.Where(c => c.Email == request.Request.id).ToList();
                 if (customer.Count == 0)
                 {
-                    reply1.errorMessage = "ID " + request.Request.id + " not found.";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "ID " + request.Request.id + " not found.";
+                    status = reply.errorMessage;
                     goto returns;
                 }
 
                 if (customer[0].Password != request.Request.password)
                 {
-                    reply1.errorMessage = "Authentication Credentials failed";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "Authentication Credentials failed";
+                    status = reply.errorMessage;
                     goto returns;
                 }
 
                 if ((request.Request.productID == null) || (request.Request.wsVersion == null))
                 {
-                    reply1.errorMessage = "120: The following field(s) are required : wsVersion, id, productId";
-                    status = reply1.errorMessage;
+                    reply.errorMessage = "120: The following field(s) are required : wsVersion, id, productId";
+                    status = reply.errorMessage;
                     goto returns;
                 }
 
@@ -141,7 +138,7 @@ namespace InventoryServiceFinal
                 {
                     foreach (var Inventory in Inventories)
                     {
-                        replaysproducts.Add(new ReplyProductVariationInventory()
+                        productVariations.Add(new ReplyProductVariationInventory()
                         {
                             partID = Inventory.PartId.ToUpper(),
                             partDescription = Inventory.PartDescription == null || Inventory.PartDescription.Length < 20 ? Inventory.PartDescription : Inventory.PartDescription.Substring(0, 20) + "...",
@@ -154,7 +151,7 @@ namespace InventoryServiceFinal
                 }
                 else
                 {
-                    replaysproducts.Add(new ReplyProductVariationInventory()
+                    productVariations.Add(new ReplyProductVariationInventory()
                     {
                         partID = request.Request.productID.ToUpper(),
                         partDescription = "-",
@@ -164,20 +161,19 @@ namespace InventoryServiceFinal
                         priceVariance = "-"
                     });
                 }
-                reply1.productID = request.Request.productID.ToUpper();
-                reply1.ProductVariationInventoryArray = replaysproducts.ToArray();
+                reply.productID = request.Request.productID.ToUpper();
+                reply.ProductVariationInventoryArray = productVariations.ToArray();
             }
             catch (Exception ex)
             {
-                reply1.errorMessage = "999: General Error - Contact the System Service Provider";
-                status = reply1.errorMessage;
+                reply.errorMessage = "999: General Error - Contact the System Service Provider";
+                status = reply.errorMessage;
                 SendErrors(ex, param);
             }
 
         returns:
-            wrapper = new getInventoryLevelsResponse(reply1);
             InsertLogs("Inventory", status, param, request.Request.id);
-            return wrapper;
+            return new getInventoryLevelsResponse(reply);
         }
         #endregion
 
@@ -249,9 +245,7 @@ namespace InventoryServiceFinal
 
         public void InsertLogs(string webservice, string logs, string param, string email)
         {
-            var myLogs = db.Set<tbl_zLogs>();
-
-            myLogs.Add(new tbl_zLogs()
+            db.tbl_zLogs.Add(new tbl_zLogs()
             {
                 Web_Service = webservice,
                 Logs = logs,
